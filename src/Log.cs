@@ -47,7 +47,7 @@ namespace MivaTro
                             if (File.Exists(configFile))
                             {
                                 //å°æ¥å¿é ç½®æä»¶å è½½è¿configåéä¸­.
-                                log4net.Config.XmlConfigurator.Configure(new FileInfo(configFile));
+                                XmlConfigurator.Configure(new FileInfo(configFile));
                             }
                             //è¯·æ±ä¸ä¸ªæ¥å¿è®°å½å¨. LOGGER_NAMEä¸èº«å¹¶ä¸å½±åæ¥å¿æä»¶çåå­,å®çä½ç¨å¨äºæ¯ä¸ªä¸ä¸ªæ¥å¿è®°å½å¨æä»¶çä¸Šçæ¥å¿æ ç­¾ä¸,ç¨æ¥æ¥è¯¢æä»¶ç¨.
                             _logInstance = LogManager.GetLogger(LOGGER_NAME);
@@ -78,7 +78,7 @@ namespace MivaTro
         {
             // Only operation entries get a timestamp prefix; exception entries are written as
             // given.
-            WriteLog(System.DateTime.Now.ToString() + ":" + LogContent, LogTypeEnum.OperateLog);
+            WriteLog(DateTime.Now.ToString() + ":" + LogContent, LogTypeEnum.OperateLog);
         }
 
         #endregion
@@ -107,7 +107,7 @@ namespace MivaTro
                 {
                     // Creating the file first and then appending gives the same result as the
                     // other branch; both write one line.
-                    FileStream fs = new System.IO.FileStream(curPath, FileMode.OpenOrCreate);
+                    FileStream fs = new FileStream(curPath, FileMode.OpenOrCreate);
                     fs.Close();
                     StreamWriter sw = new StreamWriter(curPath, true);
                     sw.WriteLine(LogContent);
