@@ -19,7 +19,7 @@ namespace MivaTro
         /// </summary>
         static volatile ILog _logInstance = null;
 
-        private static Object obj = new Object();
+        private static Object loggerLock = new Object();
         #endregion
 
         #region å±æ§å½æ°
@@ -36,7 +36,7 @@ namespace MivaTro
                 //ååºç¨ç¨åºä¸­åªå»ºç«ä¸ä¸ªæ¥å¿è®°å½ç¨çå¯¹è±¡,ç¨åç»§ä½¿ç¨.
                 if (_logInstance == null)
                 {
-                    lock (obj)
+                    lock (loggerLock)
                     {
                         if (_logInstance == null)
                         {
